@@ -63,9 +63,9 @@ namespace UnityEngine.Cloud.Analytics
         /// A coroutine is skipped while its wait deadline is still ahead or its TestWWW has no
         /// bytes and no error yet. result is only ever set to true here.
         /// </summary>
-        private void MoveCoroutines(ref bool result)
+        private void MoveCoroutines(List<ICoroutine> coroutines, ref bool result)
         {
-            foreach (ICoroutine coroutine in m_Coroutines)
+            foreach (ICoroutine coroutine in coroutines)
             {
                 TestWaitForSeconds current = coroutine.Current as TestWaitForSeconds;
                 if (current != null && EpochTime.UtcNow.CompareTo(current.m_WaitUntil) < 0)
@@ -96,9 +96,10 @@ namespace UnityEngine.Cloud.Analytics
         public virtual bool MoveNext()
         {
             bool result = false;
-            MoveCoroutines(ref result);
+            MoveCoroutines(m_Coroutines, ref result);
+            List<ICoroutine> started = new List<ICoroutine>(m_CoroutinesToAdd);
             UpdateCoroutines();
-            MoveCoroutines(ref result);
+            MoveCoroutines(started, ref result);
 
             return result;
         }

@@ -60,6 +60,10 @@ namespace Analytics.Tests
         public void RunStepsUntilNoCoroutineAdvances()
         {
             m_Manager.StartCoroutine(Steps(3));
+            m_Manager.MoveNext();
+            m_Manager.MoveNext();
+            Assert.Equal(2, m_Steps);
+
             m_Manager.Run();
 
             Assert.Equal(3, m_Steps);
