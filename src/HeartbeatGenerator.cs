@@ -33,8 +33,7 @@ namespace UnityEngine.Cloud.Analytics
         {
             if (m_State != State.Running)
             {
-                IEnumerator enumerator = HeartbeatCoroutine();
-                m_HeartbeatCoroutine = m_CoroutineManager.StartCoroutine(enumerator);
+                m_HeartbeatCoroutine = m_CoroutineManager.StartCoroutine(HeartbeatCoroutine());
                 m_State = State.Running;
             }
         }
