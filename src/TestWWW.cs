@@ -45,8 +45,7 @@ namespace UnityEngine.Cloud.Analytics
         public void setResponse(int statusCode, string statusMessage, string body, string error, Dictionary<string,string> responseHeaders)
         {
             // The body is encoded as UTF-8, and a null body is not accepted here.
-            byte[] bytes = Encoding.UTF8.GetBytes(body);
-            setResponse(statusCode, statusMessage, bytes, error, responseHeaders);
+            setResponse(statusCode, statusMessage, Encoding.UTF8.GetBytes(body), error, responseHeaders);
         }
         
         public void setResponse(int statusCode, string statusMessage, byte[] bytes, string error, Dictionary<string,string> responseHeaders)
